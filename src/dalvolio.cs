@@ -733,5 +733,19 @@ namespace dalvolio
 				}
 			}
 		}
+
+		public delegate void RecibeCFDCompletedEventHandler(object sender, RecibeCFDCompletedEventArgs e);
+	}
+
+	namespace wsDalvolioProduccion
+	{
+		// The production web reference of the same wseDocRecibo service.
+		public class wseDocRecibo : wsDalvolio.wseDocRecibo
+		{
+			public wseDocRecibo()
+			{
+				this.Url = dalvolio.My.MySettings.Default.dalvolio_wsDalvolioProduccion_wseDocRecibo;
+			}
+		}
 	}
 }
