@@ -35,8 +35,7 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         sys.stderr.write("POST %s\n" % self.path)
         body = self.rfile.read(int(self.headers.get("Content-Length", 0)))
-        cfd = ET.fromstring(body).find(".//%sRecibeCFD/%sXMLCFD" % (NS, NS))
-        answer = acknowledgement(cfd.text or "" if cfd is not None else "")
+        answer = acknowledgement(ET.fromstring(body).find(".//%sRecibeCFD/%sXMLCFD" % (NS, NS)).text or "")
         data = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/'
                 'envelope/"><soap:Body><RecibeCFDResponse xmlns="http://www.cfd-receptor.example/"><RecibeCFDResult>'
                 '%s</RecibeCFDResult></RecibeCFDResponse></soap:Body></soap:Envelope>' % escape(answer)).encode("utf-8")

@@ -15,16 +15,12 @@ namespace Microsoft.VisualBasic
 
 	public enum MsgBoxStyle
 	{
-		OkOnly = 0,
-		Critical = 16,
-		Question = 32,
-		Exclamation = 48,
 		Information = 64
 	}
 
 	public static class Interaction
 	{
-		public static void MsgBox(object Prompt, MsgBoxStyle Buttons = MsgBoxStyle.OkOnly)
+		public static void MsgBox(object Prompt, MsgBoxStyle Buttons)
 		{
 			// The icon values of MsgBoxStyle are those of MessageBoxIcon.
 			MessageBox.Show(Convert.ToString(Prompt), Application.ProductName, MessageBoxButtons.OK, (MessageBoxIcon) ((int) Buttons & 0x70));
@@ -62,19 +58,15 @@ namespace Microsoft.VisualBasic.CompilerServices
 		}
 	}
 
+	// VB's Err object, which these would fill and clear, is read by nothing here, so they keep nothing.
 	public static class ProjectData
 	{
-		[ThreadStatic]
-		private static Exception projectError;
-
 		public static void SetProjectError(Exception ex)
 		{
-			projectError = ex;
 		}
 
 		public static void ClearProjectError()
 		{
-			projectError = null;
 		}
 	}
 

@@ -84,6 +84,7 @@ namespace dalvolio.Tests
 		{
 			frm_dalvolio frm = Send("/no/such/factura.xml", 1);
 			Assert.Equal("La factura no ha podido ser creada para su envio en la ruta definida", frm.txt_resultado.Text);
+			Assert.True(frm.cmd_salir.Visible);
 			Assert.False(frm.cmd_log.Visible);
 			frm.Close();
 		}
