@@ -228,7 +228,7 @@ namespace dalvolio
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				EventHandler value1 = Button1_Click;
+				EventHandler value1 = cmd_log_Click;
 				if (_cmd_log != null)
 				{
 					_cmd_log.Click -= value1;
@@ -296,14 +296,14 @@ namespace dalvolio
         private wsDalvolioProduccion.wseDocRecibo wsProduccion;
 		public frm_dalvolio()
 		{
-			Load += new EventHandler(Form1_Load);
+			Load += new EventHandler(frm_dalvolio_Load);
 			_iWebServiceUsado = 1;
 			this.wsIntegracion = new wsDalvolio.wseDocRecibo();
 			this.wsProduccion = new wsDalvolioProduccion.wseDocRecibo();
 			this.InitializeComponent();
 		}
 		
-		private void Form1_Load(System.Object sender, System.EventArgs e)
+		private void frm_dalvolio_Load(System.Object sender, System.EventArgs e)
 		{
 			System.Net.ServicePointManager.Expect100Continue = false;
 			
@@ -432,7 +432,7 @@ namespace dalvolio
 			this.txt_resultado.Text = e.Result.ToString();
 		}
 		
-		private void Button1_Click(System.Object sender, System.EventArgs e)
+		private void cmd_log_Click(System.Object sender, System.EventArgs e)
 		{
 			string sTexto = this.txt_resultado.Text;
 			
