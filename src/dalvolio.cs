@@ -55,10 +55,10 @@ namespace dalvolio
 			// 
 			//txt_resultado
 			// 
-			this._txt_resultado.Anchor = (AnchorStyles) (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this._txt_resultado.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this._txt_resultado.BackColor = Color.WhiteSmoke;
 			this._txt_resultado.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this._txt_resultado.Font = new Font("Tahoma", 9.75f, FontStyle.Regular, GraphicsUnit.Point, Conversions.ToByte("0"));
+			this._txt_resultado.Font = new Font("Tahoma", 9.75f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this._txt_resultado.Location = new System.Drawing.Point(12, 86);
 			this._txt_resultado.Multiline = true;
 			this._txt_resultado.Name = "txt_resultado";
@@ -70,7 +70,7 @@ namespace dalvolio
 			// 
 			//pgb_main
 			// 
-			this._pgb_main.Anchor = (AnchorStyles) (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			this._pgb_main.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this._pgb_main.Location = new System.Drawing.Point(13, 225);
 			this._pgb_main.MarqueeAnimationSpeed = 150;
 			this._pgb_main.Name = "pgb_main";
@@ -90,7 +90,7 @@ namespace dalvolio
 			// 
 			//cmd_log
 			// 
-			this._cmd_log.Anchor = (AnchorStyles) (AnchorStyles.Top | AnchorStyles.Right);
+			this._cmd_log.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this._cmd_log.Location = new System.Drawing.Point(465, 57);
 			this._cmd_log.Name = "cmd_log";
 			this._cmd_log.Size = new System.Drawing.Size(75, 23);
@@ -101,7 +101,7 @@ namespace dalvolio
 			// 
 			//cmd_salir
 			// 
-			this._cmd_salir.Anchor = (AnchorStyles) (AnchorStyles.Bottom | AnchorStyles.Right);
+			this._cmd_salir.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			this._cmd_salir.Location = new System.Drawing.Point(465, 225);
 			this._cmd_salir.Name = "cmd_salir";
 			this._cmd_salir.Size = new System.Drawing.Size(75, 23);
@@ -113,7 +113,7 @@ namespace dalvolio
 			//Label1
 			// 
 			this._Label1.AutoSize = true;
-			this._Label1.Font = new Font("Verdana", 9.75f, FontStyle.Bold, GraphicsUnit.Point, Conversions.ToByte("0"));
+			this._Label1.Font = new Font("Verdana", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 			this._Label1.ForeColor = Color.SteelBlue;
 			this._Label1.Location = new System.Drawing.Point(9, 57);
 			this._Label1.Name = "Label1";
@@ -123,9 +123,9 @@ namespace dalvolio
 			// 
 			//lbl_url
 			// 
-			this._lbl_url.Anchor = (AnchorStyles) (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+			this._lbl_url.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			this._lbl_url.AutoEllipsis = true;
-			this._lbl_url.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, Conversions.ToByte("0"));
+			this._lbl_url.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this._lbl_url.Location = new System.Drawing.Point(198, 9);
 			this._lbl_url.Name = "lbl_url";
 			this._lbl_url.Size = new System.Drawing.Size(342, 23);
@@ -310,11 +310,11 @@ namespace dalvolio
 			
 			if ((iWebServiceUsado == 1))
 			{
-				lbl_url.Text = this.wsProduccion.Url.ToString();
+				lbl_url.Text = this.wsProduccion.Url;
 			}
 			else
 			{
-				lbl_url.Text = this.wsIntegracion.Url.ToString();
+				lbl_url.Text = this.wsIntegracion.Url;
 			}
 			
 			if ((System.IO.File.Exists(this.sRutaXML) == false))
@@ -338,11 +338,11 @@ namespace dalvolio
 			txt_resultado.Text = txt_resultado.Text + "Enviando factura en ruta: " + this.sRutaXML + "\r\n";
 			if ((iWebServiceUsado == 1))
 			{
-				txt_resultado.Text = txt_resultado.Text + "URL del webService: " + this.wsProduccion.Url.ToString();
+				txt_resultado.Text = txt_resultado.Text + "URL del webService: " + this.wsProduccion.Url;
 			}
 			else
 			{
-				txt_resultado.Text = txt_resultado.Text + "URL del webService: " + this.wsIntegracion.Url.ToString();
+				txt_resultado.Text = txt_resultado.Text + "URL del webService: " + this.wsIntegracion.Url;
 			}
 			bgw_main.RunWorkerAsync();
 		}
@@ -413,12 +413,12 @@ namespace dalvolio
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				sResultado = "ERROR: " + ex.Message.ToString();
+				sResultado = "ERROR: " + ex.Message;
 				ProjectData.ClearProjectError();
 			}
 			finally
 			{
-				sResultado = sResultado.ToString() + "\r\n\r\n" + sXMLRespuesta.ToString();
+				sResultado = sResultado + "\r\n\r\n" + sXMLRespuesta;
 				e.Result = sResultado;
 			}
 		}

@@ -37,11 +37,6 @@ namespace Microsoft.VisualBasic.CompilerServices
 
 	public static class Conversions
 	{
-		public static byte ToByte(string Value)
-		{
-			return byte.Parse(Value, CultureInfo.CurrentCulture);
-		}
-
 		public static string ToString(object Value)
 		{
 			return Convert.ToString(Value, CultureInfo.CurrentCulture);
