@@ -412,9 +412,7 @@ namespace dalvolio
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				sResultado = "ERROR: " + ex.Message;
-				ProjectData.ClearProjectError();
 			}
 			finally
 			{
@@ -520,7 +518,7 @@ namespace dalvolio
 			
 			private static bool addedHandler;
 			
-			private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+			private static object addedHandlerLockObject = new object();
 			
 			
 			[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -543,9 +541,7 @@ namespace dalvolio
 				{
 					if ((addedHandler == false))
 					{
-						object objectValue = RuntimeHelpers.GetObjectValue(addedHandlerLockObject);
-						ObjectFlowControl.CheckForSyncLockOnValueType(objectValue);
-						lock (objectValue)
+						lock (addedHandlerLockObject)
 						{
 							if ((addedHandler == false))
 							{

@@ -52,29 +52,6 @@ namespace Microsoft.VisualBasic.CompilerServices
 			return CultureInfo.CurrentCulture.CompareInfo.Compare(Left ?? "", Right ?? "", options);
 		}
 	}
-
-	// VB's Err object, which these would fill and clear, is read by nothing here, so they keep nothing.
-	public static class ProjectData
-	{
-		public static void SetProjectError(Exception ex)
-		{
-		}
-
-		public static void ClearProjectError()
-		{
-		}
-	}
-
-	public static class ObjectFlowControl
-	{
-		public static void CheckForSyncLockOnValueType(object Expression)
-		{
-			if (Expression != null && Expression.GetType().IsValueType)
-			{
-				throw new ArgumentException("SyncLock cannot lock a value type.");
-			}
-		}
-	}
 }
 
 namespace Microsoft.VisualBasic.MyServices
