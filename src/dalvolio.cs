@@ -380,11 +380,9 @@ namespace dalvolio
 			string sFactura;
 			
 			string sXMLRespuesta = "";
-			XmlDocument xmldContenido;
 			XmlDocument xmldRespuesta = new XmlDocument();
 			xmldRespuesta.XmlResolver = null;
 			
-			xmldContenido = new XmlDocument();
 			try
 			{
 				sFactura = My.MyProject.Computer.FileSystem.ReadAllText(sRutaXML);
@@ -407,8 +405,6 @@ namespace dalvolio
 				{
 					sResultado = xmldRespuesta.GetElementsByTagName("messageError").Item(0).ChildNodes.Item(1).InnerText;
 				}
-				
-				return;
 			}
 			catch (Exception ex)
 			{
